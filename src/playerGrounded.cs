@@ -20,10 +20,7 @@ public class playerGrounded : MonoBehaviour {
 		}
 	}
 
-	/// <summary>
-	/// Unity calls Update only with a capital U, so this method does not run every frame.
-	/// </summary>
-	public virtual void  update (){
+	public virtual void  Update (){
 
 
 		// move left and right

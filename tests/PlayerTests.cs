@@ -170,4 +170,24 @@ public class PlayerTests : Level {
 		Engine.Frame(0, "space");
 		Assert.Equal(new Vector3(4, 1, 0), GameObject.Find("jump").transform.position);
 	}
+
+	[Fact]
+	public void J24_PlayerGroundedChecksGroundAndPlaysStepsAndJump() {
+		GameObject feet = Obj("Feet", "Untagged", 2, 0);
+		AudioSource audio = feet.AddComponent<AudioSource>();
+		playerGrounded grounded = feet.AddComponent<playerGrounded>();
+		grounded.step = Clip("step");
+		grounded.jump = Clip("jump");
+		Engine.Stay(feet.transform.collider, Obj("Ground").transform.collider);
+		Assert.True(grounded.isGrounded);
+		Engine.Stay(feet.transform.collider, Obj("Player", "Player").transform.collider);
+		Assert.False(grounded.isGrounded);
+		Engine.Frame(0, "left");
+		Assert.True(audio.isPlaying);
+		Assert.Same(grounded.step, audio.clip);
+		Engine.Frame(0);
+		Assert.False(audio.isPlaying);
+		Engine.Frame(0, "space");
+		Assert.Equal(new Vector3(2, 0, 0), GameObject.Find("jump").transform.position);
+	}
 }
