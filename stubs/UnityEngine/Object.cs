@@ -31,13 +31,8 @@ namespace UnityEngine {
 			return copy;
 		}
 
+		// Takes an object out of the scene: Find no longer sees it and its scripts get no messages.
 		public static void Destroy(Object o) {
-			Component c = o as Component;
-			if (c != null) {
-				c.destroyed = true;
-				c.gameObject.components.Remove(c);
-				return;
-			}
 			GameObject g = (GameObject)o;
 			g.destroyed = true;
 			g.inScene = false;
@@ -46,8 +41,7 @@ namespace UnityEngine {
 
 		// Marks an object to survive Application.LoadLevel.
 		public static void DontDestroyOnLoad(Object o) {
-			Component c = o as Component;
-			(c != null ? c.gameObject : (GameObject)o).keepOnLoad = true;
+			((GameObject)o).keepOnLoad = true;
 		}
 	}
 
