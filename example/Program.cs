@@ -101,7 +101,7 @@ static class Program {
 		enemyLight = LightObj("EnemyLight");
 		enemyLight.gameObject.AddComponent<EnemyLight>().enemy = enemy;
 
-		Object.Instantiate(batteryPrefab, batterySpawn.position, Quaternion.identity);
+		Object.Instantiate(batteryPrefab, batterySpawn.position, Quaternion.identity).name = "Battery";	// as the scene names it
 		Checkpoint checkpoint = Obj("Checkpoint", "Untagged", 22, 1).AddComponent<Checkpoint>();
 		checkpoint.spawnPoint = spawn;
 		checkpoint.checkReached = Clip("checkReached");

@@ -12,7 +12,7 @@ public class BatteryRespawn : MonoBehaviour {
 	public virtual void OnTriggerEnter(Collider other){	// if player is in trigger battery respaens so long as there isnt another already out
 		if(other.tag == "Player"){
 			if (GameObject.Find("Battery") == null){
-				Instantiate(battery, batterySpawn.position, Quaternion.identity);
+				Instantiate(battery, batterySpawn.position, Quaternion.identity).name = "Battery";	// the copy is named as Find looks for it
 				
 			}
 		}

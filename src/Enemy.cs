@@ -78,7 +78,7 @@ public class Enemy : MonoBehaviour {
 				((Flashlight3)Player.GetComponent(typeof(Flashlight3))).TorchTrigger.SetActive(true);
 				// Re-spawns a battery only if no object named Battery exists.
 				if (GameObject.Find("Battery") == null){
-					Instantiate(battery, batterySpawn.position, Quaternion.identity);
+					Instantiate(battery, batterySpawn.position, Quaternion.identity).name = "Battery";	// the copy is named as Find looks for it
 				}
 			} else if (friend == true) {
 				collider.enabled = false;

@@ -89,7 +89,7 @@ public class Enemy01 : MonoBehaviour
                 ((Flashlight3)Player.GetComponent(typeof(Flashlight3))).TorchTrigger.active = true;
                 if (GameObject.Find("Battery") == null)
                 {
-                    UnityEngine.Object.Instantiate(battery, batterySpawn.position, Quaternion.identity);
+                    UnityEngine.Object.Instantiate(battery, batterySpawn.position, Quaternion.identity).name = "Battery";    // the copy is named as Find looks for it
                 }
             }
             else if (friend)

@@ -89,11 +89,11 @@ public class EnemyL3 : MonoBehaviour
                 // Each pickup is checked by its own name and restored independently.
                 if (GameObject.Find("Battery") == null)
                 {
-                    UnityEngine.Object.Instantiate(battery, batterySpawn.position, Quaternion.identity);
+                    UnityEngine.Object.Instantiate(battery, batterySpawn.position, Quaternion.identity).name = "Battery";    // the copy is named as Find looks for it
                 }
                 if (GameObject.Find("Battery01") == null)
                 {
-                    UnityEngine.Object.Instantiate(battery01, batterySpawn01.position, Quaternion.identity);
+                    UnityEngine.Object.Instantiate(battery01, batterySpawn01.position, Quaternion.identity).name = "Battery01";
                 }
             }
             else if (friend)

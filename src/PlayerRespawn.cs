@@ -18,7 +18,7 @@ public class PlayerRespawn : MonoBehaviour {
 			// Find matches by object name, so a battery is spawned only when no object named
 			// "Battery" is in the scene.
 			if (GameObject.Find("Battery") == null){
-				Instantiate (battery, batterySpawn.position, Quaternion.identity);
+				Instantiate (battery, batterySpawn.position, Quaternion.identity).name = "Battery";	// the copy is named as Find looks for it
 			}
 		}
 	

@@ -17,13 +17,13 @@ public class PlayerRespawnL3 : MonoBehaviour {
 			Player.transform.position = spawnPoint.position;
 			// Each battery is checked by its own name, so only the missing one is spawned again.
 			if (GameObject.Find("Battery") == null){
-				Instantiate (battery, batterySpawn.position, Quaternion.identity);
+				Instantiate (battery, batterySpawn.position, Quaternion.identity).name = "Battery";	// the copy is named as Find looks for it
 			}
 		
 			// The name must match exactly; an object named "Battery01" does not satisfy the
 			// "Battery" check.
 			if (GameObject.Find("Battery01") == null){
-				Instantiate (battery01, batterySpawn01.position, Quaternion.identity);
+				Instantiate (battery01, batterySpawn01.position, Quaternion.identity).name = "Battery01";
 			}
 		}
 	

@@ -10,7 +10,7 @@ public class LevelTests : Level {
 		collect.batteryPU = Clip("batteryPU");
 		Engine.Enter(battery.transform.collider, Obj("Player", "Player").transform.collider);
 		Assert.Equal(new Vector3(2, 3, 0), GameObject.Find("batteryPU").transform.position);
-		Assert.Equal(new Vector3(2, 3, 0), GameObject.Find("Explosion").transform.position);
+		Assert.Equal(new Vector3(2, 3, 0), GameObject.Find("Explosion(Clone)").transform.position);
 		Assert.Null(GameObject.Find("Battery"));
 		Assert.False(battery);
 	}

@@ -13,10 +13,11 @@ namespace UnityEngine {
 			return o != null && !o.destroyed;
 		}
 
-		// An active copy of a GameObject in the scene: same name and tag, a copy of each component.
+		// An active copy of a GameObject in the scene: named as the engine names it, same tag, a copy
+		// of each component.
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
 			GameObject from = (GameObject)original;
-			GameObject copy = new GameObject(from.name);
+			GameObject copy = new GameObject(from.name + "(Clone)");
 			copy.tag = from.tag;
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
