@@ -72,6 +72,7 @@ public class Enemy : MonoBehaviour {
 				((Flashlight3)Player.GetComponent(typeof(Flashlight3))).LightOn = true;
 				((Flashlight)Player.GetComponent(typeof(Flashlight))).ac.active = true;
 				((Flashlight2)Player.GetComponent(typeof(Flashlight2))).Flashlight.active = true;
+				((Flashlight2)Player.GetComponent(typeof(Flashlight2))).Flashlight.enabled = true;
 				((Flashlight3)Player.GetComponent(typeof(Flashlight3))).Flashlight.active = true;
 				((Flashlight)Player.GetComponent(typeof(Flashlight))).TorchTrigger.SetActive(true);
 				((Flashlight2)Player.GetComponent(typeof(Flashlight2))).TorchTrigger.SetActive(true);

@@ -83,6 +83,7 @@ public class Enemy01 : MonoBehaviour
                 ((Flashlight3)Player.GetComponent(typeof(Flashlight3))).LightOn = true;
                 ((Flashlight)Player.GetComponent(typeof(Flashlight))).ac.light.active = true;
                 ((Flashlight2)Player.GetComponent(typeof(Flashlight2))).Flashlight.light.active = true;
+                ((Flashlight2)Player.GetComponent(typeof(Flashlight2))).Flashlight.light.enabled = true;
                 ((Flashlight3)Player.GetComponent(typeof(Flashlight3))).Flashlight.light.active = true;
                 ((Flashlight)Player.GetComponent(typeof(Flashlight))).TorchTrigger.active = true;
                 ((Flashlight2)Player.GetComponent(typeof(Flashlight2))).TorchTrigger.active = true;

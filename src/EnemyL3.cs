@@ -80,9 +80,10 @@ public class EnemyL3 : MonoBehaviour
                 ((Flashlight)Player.GetComponent(typeof(Flashlight))).LightOn = true;
                 ((Flashlight2)Player.GetComponent(typeof(Flashlight2))).LightOn = true;
                 ((Flashlight3)Player.GetComponent(typeof(Flashlight3))).LightOn = true;
-                ((Flashlight)Player.GetComponent(typeof(Flashlight))).ac.enabled = true;
+                ((Flashlight)Player.GetComponent(typeof(Flashlight))).ac.active = true;
                 ((Flashlight2)Player.GetComponent(typeof(Flashlight2))).Flashlight.enabled = true;
-                ((Flashlight3)Player.GetComponent(typeof(Flashlight3))).Flashlight.enabled = true;
+                ((Flashlight2)Player.GetComponent(typeof(Flashlight2))).Flashlight.active = true;
+                ((Flashlight3)Player.GetComponent(typeof(Flashlight3))).Flashlight.active = true;
                 ((Flashlight)Player.GetComponent(typeof(Flashlight))).TorchTrigger.SetActive(true);
                 ((Flashlight2)Player.GetComponent(typeof(Flashlight2))).TorchTrigger.SetActive(true);
                 ((Flashlight3)Player.GetComponent(typeof(Flashlight3))).TorchTrigger.SetActive(true);

@@ -78,12 +78,14 @@ public class Flashlight2 : MonoBehaviour {
 			BatteryLife = MaxBatteryLife;
 			LightOn = true;
 			Flashlight.active = true;
+			Flashlight.light.enabled = true;	// a dead battery left it off
 			TorchTrigger.SetActive(true);
 		}
 		if (other.tag == "catcher"){	// if light collides with catcher powerup
 			BatteryLife = MaxBatteryLife;
 			LightOn = true;
 			Flashlight.active = true;
+			Flashlight.light.enabled = true;	// a dead battery left it off
 			TorchTrigger.SetActive(true);
 		}
 	}

@@ -95,7 +95,7 @@ public class EnemyTests : Level {
 		MonoBehaviour script = Enemy(variant);
 		Engine.Frame(1);
 		torch.SetActive(false);
-		foreach (Light l in new[] { flashlight.ac, flashlight2.Flashlight, flashlight3.Flashlight }) l.enabled = l.active = false;
+		flashlight.ac.active = flashlight2.Flashlight.active = flashlight2.Flashlight.enabled = flashlight3.Flashlight.active = false;
 		flashlight.LightOn = flashlight2.LightOn = flashlight3.LightOn = false;
 		Engine.Stay(enemy.transform.collider, player.transform.collider);
 
@@ -104,7 +104,7 @@ public class EnemyTests : Level {
 		Assert.Equal(new[] { 1f, 1f, 1f }, new[] { flashlight.BatteryLife, flashlight2.BatteryLife, flashlight3.BatteryLife });
 		Assert.True(flashlight.LightOn && flashlight2.LightOn && flashlight3.LightOn && torch.active);
 		foreach (Light l in new[] { flashlight.ac, flashlight2.Flashlight, flashlight3.Flashlight })
-			Assert.True(variant == typeof(EnemyL3) ? l.enabled : l.active);
+			Assert.True(l.enabled && l.active);
 		Assert.Equal(batterySpawn.position, GameObject.Find("Battery").transform.position);
 		Assert.Equal(variant == typeof(EnemyL3), GameObject.Find("Battery01") != null);
 

@@ -110,12 +110,12 @@ public class PlayerTests : Level {
 	public void J8_PickupRechargesAllThreeFlashlights(string tag) {
 		Player();
 		Engine.Frame(0);
-		flashlight.ac.active = flashlight2.Flashlight.active = flashlight3.Flashlight.active = torch.active = false;
+		flashlight.ac.active = flashlight2.Flashlight.active = flashlight2.Flashlight.enabled = flashlight3.Flashlight.active = torch.active = false;
 		flashlight.LightOn = flashlight2.LightOn = flashlight3.LightOn = false;
 		flashlight.BatteryLife = flashlight2.BatteryLife = flashlight3.BatteryLife = 0.1f;
 		Engine.Enter(player.transform.collider, Obj("Pickup", tag).transform.collider);
 		Assert.True(flashlight.LightOn && flashlight2.LightOn && flashlight3.LightOn && torch.active);
-		Assert.True(flashlight.ac.active && flashlight2.Flashlight.active && flashlight3.Flashlight.active);
+		Assert.True(flashlight.ac.active && flashlight2.Flashlight.active && flashlight2.Flashlight.enabled && flashlight3.Flashlight.active);
 		Assert.Equal(new[] { 1f, 1f, 1f }, new[] { flashlight.BatteryLife, flashlight2.BatteryLife, flashlight3.BatteryLife });
 	}
 
