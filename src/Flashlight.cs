@@ -69,6 +69,7 @@ BatteryLife = MaxBatteryLife;	// battery life is changed on start up
 			if (BatteryLife <= 0.14f){	// p, NO BATTERY
 				audio.clip = batteryOut;
 				audio.Play();
+				return;	// Lighten would switch the light and trigger back on for a frame
 			}
 			else if (LightOn == true){	// p, where theres battery and light is on
 				LightOn = false;	// turn off light

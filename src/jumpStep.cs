@@ -20,6 +20,14 @@ public class jumpStep : MonoBehaviour {
 		}
 	}
 
+	// Stay stops when nothing overlaps, so leaving the platform is marked here.
+	public virtual void OnTriggerExit(Collider other){
+		if(other.tag == "platform")
+		{
+			isGrounded = false;
+		}
+	}
+
 	// Update is called once per frame
 	 public virtual void  Update (){
 
