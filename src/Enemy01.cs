@@ -27,40 +27,40 @@ public class Enemy01 : MonoBehaviour
     
     public virtual void Start()
     {
-        base.renderer.material = enemyChar;
+        renderer.material = enemyChar;
         TorchTrigger.active = true;
-        base.collider.enabled = true;
+        collider.enabled = true;
     }
     
     public virtual void Awake()
     {
         // Cached in Awake, which runs before Start and Update read it.
-        myTransform = base.transform;
+        myTransform = transform;
     }
     
     public virtual void Update()
     {
         // The range check is inclusive: at a distance exactly equal to range the enemy still
         // moves.
-        float num = Vector3.Distance(myTransform.position, target.position);
-        if (!(num > range))
+        float distance = Vector3.Distance(myTransform.position, target.position);
+        if (distance <= range)
         {
-            if (!(target.position.x >= myTransform.position.x))
+            if (target.position.x < myTransform.position.x)
             {
                 // Speed 3 with deltaTime 0.02 gives 0.06 units per frame; equal x values give no
                 // movement.
-                myTransform.position -= myTransform.right * (float)moveSpeed * Time.deltaTime;
+                myTransform.position -= myTransform.right * moveSpeed * Time.deltaTime;
             }
-            else if (!(target.position.x <= myTransform.position.x))
+            else if (target.position.x > myTransform.position.x)
             {
-                myTransform.position += myTransform.right * (float)moveSpeed * Time.deltaTime;
+                myTransform.position += myTransform.right * moveSpeed * Time.deltaTime;
             }
         }
         // A deactivated torch trigger never fires OnTriggerExit, so the enemy is made hostile
         // again here every frame.
         if (!TorchTrigger.active)
         {
-            base.renderer.material = enemyChar;
+            renderer.material = enemyChar;
             friend = false;
             moveSpeed = 3;
         }
@@ -90,18 +90,18 @@ public class Enemy01 : MonoBehaviour
                 ((Flashlight3)Player.GetComponent(typeof(Flashlight3))).TorchTrigger.active = true;
                 if (GameObject.Find("Battery") == null)
                 {
-                    UnityEngine.Object.Instantiate(battery, batterySpawn.position, Quaternion.identity).name = "Battery";    // the copy is named as Find looks for it
+                    Instantiate(battery, batterySpawn.position, Quaternion.identity).name = "Battery";    // the copy is named as Find looks for it
                 }
             }
             else if (friend)
             {
-                base.collider.enabled = false;
+                collider.enabled = false;
             }
             // Once friend is set, later stays skip this whole block, so the player is no longer
             // reset.
             if (other.tag == "TorchTrigger")
             {
-                base.renderer.material = friendChar;
+                renderer.material = friendChar;
                 friend = true;
                 moveSpeed = 0;
             }
@@ -113,7 +113,7 @@ public class Enemy01 : MonoBehaviour
         if (other.tag == "TorchTrigger")
         {
             // friend stays true and moveSpeed 0 for 0.5 seconds after the material turns hostile.
-            base.renderer.material = enemyChar;
+            renderer.material = enemyChar;
             yield return new WaitForSeconds(0.5f);
             friend = false;
             moveSpeed = 3;

@@ -30,35 +30,34 @@ public class EnemyL3 : MonoBehaviour
     
     public virtual void Start()
     {
-        base.collider.enabled = true;
+        collider.enabled = true;
     }
     
     public virtual void Awake()
     {
-        myTransform = base.transform;
+        myTransform = transform;
     }
     
     public virtual void Update()
     {
-        float num = Vector3.Distance(myTransform.position, target.position);
-        if (!(num > range))
+        float distance = Vector3.Distance(myTransform.position, target.position);
+        if (distance <= range)
         {
-            if (!(target.position.x >= myTransform.position.x))
+            if (target.position.x < myTransform.position.x)
             {
-                myTransform.position -= myTransform.right * (float)moveSpeed * Time.deltaTime;
+                myTransform.position -= myTransform.right * moveSpeed * Time.deltaTime;
             }
-            else if (!(target.position.x <= myTransform.position.x))
+            else if (target.position.x > myTransform.position.x)
             {
-                myTransform.position += myTransform.right * (float)moveSpeed * Time.deltaTime;
+                myTransform.position += myTransform.right * moveSpeed * Time.deltaTime;
             }
         }
-        AnimateTexture animateTexture;
         // This is also false when a parent of the trigger is inactive, and it then reverts the
         // enemy to hostile every frame.
         if (!TorchTrigger.activeInHierarchy)
         {
             // Needs an AnimateTexture on this GameObject.
-            animateTexture = (AnimateTexture)gameObject.GetComponent(typeof(AnimateTexture));
+            AnimateTexture animateTexture = (AnimateTexture)gameObject.GetComponent(typeof(AnimateTexture));
             animateTexture.rowNumber = 0;
             friend = false;
             moveSpeed = 3;
@@ -72,7 +71,7 @@ public class EnemyL3 : MonoBehaviour
             if (other.tag == "Player")
             {
                 // Played at the enemy's position before the player is moved to the spawn point.
-                AudioSource.PlayClipAtPoint(die, base.transform.position);
+                AudioSource.PlayClipAtPoint(die, transform.position);
                 Player.transform.position = spawnPoint.position;
                 ((Flashlight)Player.GetComponent(typeof(Flashlight))).BatteryLife = 1;
                 ((Flashlight2)Player.GetComponent(typeof(Flashlight2))).BatteryLife = 1;
@@ -90,16 +89,16 @@ public class EnemyL3 : MonoBehaviour
                 // Each pickup is checked by its own name and restored independently.
                 if (GameObject.Find("Battery") == null)
                 {
-                    UnityEngine.Object.Instantiate(battery, batterySpawn.position, Quaternion.identity).name = "Battery";    // the copy is named as Find looks for it
+                    Instantiate(battery, batterySpawn.position, Quaternion.identity).name = "Battery";    // the copy is named as Find looks for it
                 }
                 if (GameObject.Find("Battery01") == null)
                 {
-                    UnityEngine.Object.Instantiate(battery01, batterySpawn01.position, Quaternion.identity).name = "Battery01";
+                    Instantiate(battery01, batterySpawn01.position, Quaternion.identity).name = "Battery01";
                 }
             }
             else if (friend)
             {
-                base.collider.enabled = false;
+                collider.enabled = false;
             }
             if (other.tag == "TorchTrigger")
             {
@@ -107,8 +106,8 @@ public class EnemyL3 : MonoBehaviour
                 animateTexture.rowNumber = 1;
                 // Needs an AudioSource on this enemy; because friend is set below, the clip starts
                 // once per contact.
-                base.audio.clip = change;
-                base.audio.Play();
+                audio.clip = change;
+                audio.Play();
                 friend = true;
                 moveSpeed = 0;
             }
@@ -121,8 +120,8 @@ public class EnemyL3 : MonoBehaviour
         {
             AnimateTexture AT = (AnimateTexture)gameObject.GetComponent(typeof(AnimateTexture));
             AT.rowNumber = 0;
-            base.audio.clip = chase;
-            base.audio.Play();
+            audio.clip = chase;
+            audio.Play();
             // The chase clip starts at once, but the enemy stays harmless and still for another
             // 0.5 seconds.
             yield return new WaitForSeconds(0.5f);
