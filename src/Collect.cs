@@ -11,7 +11,7 @@ public class Collect : MonoBehaviour {
 			// PlayClipAtPoint plays from its own object, so the sound outlives this destroyed
 			// battery.
 			AudioSource.PlayClipAtPoint(batteryPU, transform.position); 
-			GameObject explosionInstance = (GameObject)Instantiate(explosion, transform.position, transform.rotation); // shows explosion
+			Instantiate(explosion, transform.position, transform.rotation); // shows explosion
 			Destroy (gameObject);
 		}
 	}

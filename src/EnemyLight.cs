@@ -11,9 +11,8 @@ public class EnemyLight : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		bool flag = true;
 		// Red while hostile, blue while friendly. The enemy object must carry an Enemy component.
-		if(((Enemy)enemy.GetComponent(typeof(Enemy))).friend == flag)	//if enemy is friendly
+		if(((Enemy)enemy.GetComponent(typeof(Enemy))).friend == true)	//if enemy is friendly
 			light.color = Color.blue;
 		else if (((Enemy)enemy.GetComponent(typeof(Enemy))).friend == false)	// if enemy is not friendly
 			light.color = Color.red;
